@@ -344,9 +344,14 @@ namespace MiniReptile
             {
                 // The row is added before the download so that a failing URL still shows up, with
                 // its error in the message column.
-                DataRow newRow = dataTable.NewRow();
-                newRow[COLUMNNAME_URL] = url; //添加列url
-                dataTable.Rows.Add(newRow);
+                // The workers share the one table, so every change to it is made under its lock.
+                DataRow newRow;
+                lock (dataTable)
+                {
+                    newRow = dataTable.NewRow();
+                    newRow[COLUMNNAME_URL] = url; //添加列url
+                    dataTable.Rows.Add(newRow);
+                }
 
                 try
                 {
@@ -435,7 +440,10 @@ namespace MiniReptile
                             }
                             // Several matching nodes are joined with ';', e.g. "a;b". With no
                             // match the column is left unset.
-                            newRow[name] = string.Join(";", newlist);
+                            lock (dataTable)
+                            {
+                                newRow[name] = string.Join(";", newlist);
+                            }
                         }
                     }
 
@@ -445,7 +453,10 @@ namespace MiniReptile
                 {
                     // Columns filled before the exception keep their values; only the message
                     // column is added.
-                    newRow[COLUMNNAME_MESSAGE] = e0.Message;
+                    lock (dataTable)
+                    {
+                        newRow[COLUMNNAME_MESSAGE] = e0.Message;
+                    }
                     WirteLog(url + ":" + e0.Message);
                 }
 

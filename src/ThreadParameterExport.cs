@@ -1,0 +1,13 @@
+using System.Data;
+
+namespace MiniReptile
+{
+    /// <summary>
+    /// 导出线程的参数：导出文件路径和要导出的dataTable
+    /// </summary>
+    public class ThreadParameterExport
+    {
+        public string path;
+        public DataTable dataTable;
+    }
+}

@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Odbc;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace MiniReptile.Tests
+{
+    public class CrawlTests
+    {
+        static readonly Dictionary<string, string> Pages = new Dictionary<string, string>
+        {
+            ["a.html"] = Page("页面A", "ka", "da"),
+            ["b.html"] = Page("页面B", "kb", "db"),
+        };
+
+        static string Page(string title, string keywords, string description)
+        {
+            return "<html><head><title>" + title + "</title><meta name=\"keywords\" content=\"" + keywords
+                + "\"><meta name=\"description\" content=\"" + description + "\"></head>"
+                + "<body><ul><li>1</li><li><b>2</b></li></ul></body></html>";
+        }
+
+        /// <summary>Presses 开始 on the given URLs and waits for the run to end; returns the export.</summary>
+        static string Crawl(MainForm form, params string[] urls)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Ui.Find<TextBox>(form, "textBox_savePath").Text = folder;
+            ListBox list = Ui.Find<ListBox>(form, "listBox_urls");
+            list.Items.AddRange(urls);
+            Ui.Find<Button>(form, "button_start").PerformClick();
+            Ui.WaitFor(() => Ui.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel").Text == "处理完成" && Ui.Find<Button>(form, "button_start").Enabled);
+            return Directory.GetFiles(folder).Single();
+        }
+
+        /// <summary>The .xlsx's rows, each as column name to cell text.</summary>
+        static List<Dictionary<string, string>> ReadExcel(string path)
+        {
+            using (FileStream stream = File.OpenRead(path))
+            {
+                ISheet sheet = new XSSFWorkbook(stream).GetSheetAt(0);
+                IRow header = sheet.GetRow(0);
+                return Enumerable.Range(1, sheet.LastRowNum).Select(r => header.Cells.ToDictionary(
+                    c => c.StringCellValue, c => sheet.GetRow(r).GetCell(c.ColumnIndex).StringCellValue)).ToList();
+            }
+        }
+
+        static void SetRules(MainForm form, params string[] nameAndRule)
+        {
+            ListView rules = Ui.Find<ListView>(form, "listView_rules");
+            rules.Items.Clear();
+            for (int i = 0; i < nameAndRule.Length; i += 2)
+            {
+                rules.Items.Add(new ListViewItem(nameAndRule[i]) { ToolTipText = nameAndRule[i + 1] });
+            }
+        }
+
+        [Fact]
+        public void ExcelExportHoldsEveryPageAndRule()
+        {
+            using (Site site = new Site(Pages))
+            using (MainForm form = Ui.Open())
+            {
+                Ui.Find<ListView>(form, "listView_rules").Items.Add(new ListViewItem("列表") { ToolTipText = "//li:节点的HTML" });
+                string host = site.Root.Substring("http://".Length);
+                string file = Crawl(form, site.Root + "a.html", host + "b.html", site.Root + "missing.html");
+
+                Assert.EndsWith(".xlsx", file);
+                List<Dictionary<string, string>> rows = ReadExcel(file);
+                Assert.Equal(new[] { "_URL", "_MESSAGE", "标题", "关键字", "描述", "列表" }, rows[0].Keys);
+                Assert.Equal(3, rows.Count);
+                Dictionary<string, string> a = rows.Single(r => r["_URL"] == site.Root + "a.html");
+                Assert.Equal(new[] { "", "页面A", "ka", "da", "1;<b>2</b>" }, a.Values.Skip(1));
+                Dictionary<string, string> b = rows.Single(r => r["_URL"] == host + "b.html");
+                Assert.Equal(new[] { "", "页面B", "kb", "db", "1;<b>2</b>" }, b.Values.Skip(1));
+                Dictionary<string, string> missing = rows.Single(r => r["_URL"] == site.Root + "missing.html");
+                Assert.Contains("404", missing["_MESSAGE"]);
+                Assert.Equal("", missing["标题"]);
+            }
+        }
+
+        [Theory]
+        [InlineData("//meta[@name='keywords']:节点的属性(href)的值")] // the node lacks the attribute
+        [InlineData("/html/head/title")] // no ':' before the node's part
+        public void FaultyRuleLeavesItsErrorInMessage(string rule)
+        {
+            using (Site site = new Site(Pages))
+            using (MainForm form = Ui.Open())
+            {
+                SetRules(form, "标题", "/html/head/title:节点的文本", "坏规则", rule);
+                Dictionary<string, string> row = ReadExcel(Crawl(form, site.Root + "a.html")).Single();
+                Assert.Equal("页面A", row["标题"]);
+                Assert.Equal("", row["坏规则"]);
+                Assert.NotEqual("", row["_MESSAGE"]);
+            }
+        }
+
+        [Fact]
+        public void StartWithoutUrlsWarnsAndKeepsInputsEnabled()
+        {
+            using (MainForm form = Ui.Open())
+            {
+                string message = null;
+                Ui.Answer(box => { message = Ui.MessageText(box); box.Close(); });
+                Ui.Find<Button>(form, "button_start").PerformClick();
+                Assert.Equal("没有填写url或没有选择保存路径", message);
+                Assert.True(Ui.Find<TextBox>(form, "textBox_url").Enabled);
+                Assert.True(Ui.Find<Button>(form, "button_start").Enabled);
+                Assert.False(Ui.Find<Button>(form, "button_abort").Enabled);
+            }
+        }
+
+        [Fact]
+        public void StopKeepsWhatWasStarted()
+        {
+            using (Site site = new Site(Pages, 20000))
+            using (MainForm form = Ui.Open())
+            {
+                string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Ui.Find<TextBox>(form, "textBox_savePath").Text = folder;
+                Ui.Find<ListBox>(form, "listBox_urls").Items.AddRange(new[] { site.Root + "a.html", site.Root + "b.html" });
+                Button start = Ui.Find<Button>(form, "button_start"), abort = Ui.Find<Button>(form, "button_abort");
+                start.PerformClick();
+                Ui.WaitFor(() => Ui.Field<DataTable>(form, "dataTable").Rows.Count == 2);
+                Assert.False(start.Enabled);
+                abort.PerformClick();
+                Assert.True(start.Enabled);
+                Assert.False(abort.Enabled);
+
+                Ui.WaitFor(() => Ui.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel").Text == "处理完成", 15);
+                Assert.Equal(new[] { site.Root + "a.html", site.Root + "b.html" }, ReadExcel(Directory.GetFiles(folder).Single()).Select(r => r["_URL"]).OrderBy(u => u));
+            }
+        }
+
+        [Fact]
+        public void AccessExportHoldsARowPerUrl()
+        {
+            using (Site site = new Site(Pages))
+            using (MainForm form = Ui.Open())
+            {
+                Ui.Find<RadioButton>(form, "radioButton_exportAccess").Checked = true;
+                string file = Crawl(form, site.Root + "a.html", site.Root + "b.html");
+
+                Assert.EndsWith(".accdb", file);
+                DataTable table = new DataTable();
+                using (OdbcConnection connection = new OdbcConnection("Driver={Microsoft Access Driver (*.mdb, *.accdb)};Dbq=" + file))
+                {
+                    // The columns are named here: Mono reads names other than ASCII back garbled.
+                    new OdbcDataAdapter("SELECT [_URL], [_MESSAGE], [标题], [关键字], [描述] FROM [Result" + Path.GetFileNameWithoutExtension(file) + "] ORDER BY [_URL]", connection).Fill(table);
+                }
+                Assert.Equal(new object[] { site.Root + "a.html", DBNull.Value, "页面A", "ka", "da" }, table.Rows[0].ItemArray);
+                Assert.Equal(new object[] { site.Root + "b.html", DBNull.Value, "页面B", "kb", "db" }, table.Rows[1].ItemArray);
+            }
+        }
+    }
+}
