@@ -203,6 +203,7 @@ namespace MiniReptile
             this.textBox_savePath.Size = new System.Drawing.Size(555, 21);
             this.textBox_savePath.TabIndex = 6;
             this.toolTip.SetToolTip(this.textBox_savePath, "导出文件的生成路径");
+            this.textBox_savePath.Click += new System.EventHandler(this.textBox_savePath_Click);
             // 
             // button_browse
             // 

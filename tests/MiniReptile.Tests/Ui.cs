@@ -23,6 +23,7 @@ namespace MiniReptile.Tests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         static string lastStart;
+        static System.Windows.Forms.Timer pending;
 
         public static MainForm Open()
         {
@@ -32,6 +33,8 @@ namespace MiniReptile.Tests
             {
                 Thread.Sleep(50);
             }
+            // Answers left by a test that failed before its forms opened would answer the next.
+            pending?.Dispose();
             MainForm form = new MainForm();
             lastStart = DateTime.Now.ToString("yyyyMMdd_HHmmss");
             form.Show();
@@ -76,7 +79,7 @@ namespace MiniReptile.Tests
         {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
             HashSet<Form> answered = new HashSet<Form>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            System.Windows.Forms.Timer timer = pending = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
