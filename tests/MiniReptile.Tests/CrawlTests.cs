@@ -26,16 +26,26 @@ namespace MiniReptile.Tests
                 + "<body><ul><li>1</li><li><b>2</b></li></ul></body></html>";
         }
 
-        /// <summary>Presses 开始 on the given URLs and waits for the run to end; returns the export.</summary>
-        static string Crawl(MainForm form, params string[] urls)
+        /// <summary>Presses 开始 on the given URLs, saving to a new folder; returns the folder.</summary>
+        static string Start(MainForm form, params string[] urls)
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Ui.Find<TextBox>(form, "textBox_savePath").Text = folder;
-            ListBox list = Ui.Find<ListBox>(form, "listBox_urls");
-            list.Items.AddRange(urls);
+            Ui.Find<ListBox>(form, "listBox_urls").Items.AddRange(urls);
             Ui.Find<Button>(form, "button_start").PerformClick();
-            Ui.WaitFor(() => Ui.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel").Text == "处理完成" && Ui.Find<Button>(form, "button_start").Enabled);
+            return folder;
+        }
+
+        /// <summary>Waits for the run to end; returns its export.</summary>
+        static string Export(MainForm form, string folder, int seconds = 30)
+        {
+            Ui.WaitFor(() => Ui.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel").Text == "处理完成" && Ui.Find<Button>(form, "button_start").Enabled, seconds);
             return Directory.GetFiles(folder).Single();
+        }
+
+        static string Crawl(MainForm form, params string[] urls)
+        {
+            return Export(form, Start(form, urls));
         }
 
         /// <summary>The .xlsx's rows, each as column name to cell text.</summary>
@@ -121,19 +131,16 @@ namespace MiniReptile.Tests
             using (Site site = new Site(Pages, 20000))
             using (MainForm form = Ui.Open())
             {
-                string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-                Ui.Find<TextBox>(form, "textBox_savePath").Text = folder;
-                Ui.Find<ListBox>(form, "listBox_urls").Items.AddRange(new[] { site.Root + "a.html", site.Root + "b.html" });
                 Button start = Ui.Find<Button>(form, "button_start"), abort = Ui.Find<Button>(form, "button_abort");
-                start.PerformClick();
+                string folder = Start(form, site.Root + "a.html", site.Root + "b.html");
                 Ui.WaitFor(() => Ui.Field<DataTable>(form, "dataTable").Rows.Count == 2);
                 Assert.False(start.Enabled);
                 abort.PerformClick();
                 Assert.True(start.Enabled);
                 Assert.False(abort.Enabled);
 
-                Ui.WaitFor(() => Ui.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel").Text == "处理完成", 15);
-                Assert.Equal(new[] { site.Root + "a.html", site.Root + "b.html" }, ReadExcel(Directory.GetFiles(folder).Single()).Select(r => r["_URL"]).OrderBy(u => u));
+                // The pages answer after 20 s: an export before then holds what the stop kept.
+                Assert.Equal(new[] { site.Root + "a.html", site.Root + "b.html" }, ReadExcel(Export(form, folder, 10)).Select(r => r["_URL"]).OrderBy(u => u));
             }
         }
 
