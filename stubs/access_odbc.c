@@ -5,7 +5,7 @@
  * file) as Database= and hands the connection on to SQLite's ODBC driver, which it is
  * linked against, so that the driver manager finds every other call there.
  */
-#include <ctype.h>
+#include <strings.h>
 #include <dlfcn.h>
 #include <stdio.h>
 #include <string.h>
