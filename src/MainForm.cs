@@ -130,10 +130,9 @@ namespace MiniReptile
                 if (url.IndexOf(URL_PATTERN) > -1)
                 {
 
-                    if (start.Length > 0 && end.Length > 0 && url.Length > 0)
+                    // Text that is not a number, pasted or too long for an int, counts as empty.
+                    if (int.TryParse(start, out int nStart) && int.TryParse(end, out int nEnd) && url.Length > 0)
                     {
-                        int nStart = Convert.ToInt32(start);
-                        int nEnd = Convert.ToInt32(end);
                         int max = nEnd;
                         int min = nStart;
                         // Start and end may be given in either order: 5 to 3 yields 3, 4, 5.
@@ -306,7 +305,7 @@ namespace MiniReptile
 
 
                     //打开导出文件
-                    if (saveFilePath.Length > 0 && checkBox_autoOpenExportFile.Checked)
+                    if (saveFilePath.Length > 0 && threadParameterExport.exported && checkBox_autoOpenExportFile.Checked)
                     {
                         Process.Start(saveFilePath);
                     }
@@ -405,10 +404,10 @@ namespace MiniReptile
                         if (ruleString.IndexOf("属性") > -1)
                         {
                             ruleType = 3;
-                            // The attribute name lies between the first '(' and the first ')' of
-                            // the whole string: "…:节点的属性(content)值" gives "content".
-                            int dkh = ruleString.IndexOf("(");
-                            int dkh2 = ruleString.IndexOf(")");
+                            // The attribute name lies between the first '(' after the XPath and
+                            // the next ')': "…:节点的属性(content)值" gives "content".
+                            int dkh = ruleString.IndexOf("(", xpathSyntax.Length);
+                            int dkh2 = ruleString.IndexOf(")", dkh);
                             ruleTypeAttributeName = ruleString.Substring(dkh + 1, dkh2 - dkh - 1);
                         }
 
@@ -433,7 +432,8 @@ namespace MiniReptile
                                     }
                                     else
                                     {
-                                        value = node.Attributes[ruleTypeAttributeName].Value;
+                                        // A node without the attribute gives an empty value.
+                                        value = node.Attributes[ruleTypeAttributeName]?.Value ?? "";
                                     }
                                 }
                                 newlist.Add(value);
@@ -467,9 +467,13 @@ namespace MiniReptile
         {
             if (logStreamWriter != null)
             {
-                logStreamWriter.WriteLine(log + "," + DateTime.Now.ToLocalTime());
-                // Each line is flushed so the file stays up to date while a run is going on.
-                logStreamWriter.Flush();
+                // The workers log at the same time, so the writer is used under its lock.
+                lock (logStreamWriter)
+                {
+                    logStreamWriter.WriteLine(log + "," + DateTime.Now.ToLocalTime());
+                    // Each line is flushed so the file stays up to date while a run is going on.
+                    logStreamWriter.Flush();
+                }
             }
         }
 
@@ -520,17 +524,17 @@ namespace MiniReptile
 
                     #endregion
                 }
-
+                threadParameterExport.exported = true;
             }
             catch (Exceptions.AccessDriverException e)
             {
-                // Driver problems are shown to the user. Every other export error only goes to the
-                // log.
+                // Export errors are shown to the user; the file is then not opened.
                 MessageBox.Show(e.Message, "错误");
             }
             catch (Exception ex)
             {
                 WirteLog("导出文件异常:" + ex.Message);
+                MessageBox.Show("导出文件异常:" + ex.Message, "错误");
             }
         }
 
@@ -575,14 +579,19 @@ namespace MiniReptile
             //判断菜单类型
             string menuName = "";
             // The strip's Click does not say which item was hit, so the highlighted item is looked
-            // up through Selected.
+            // up through Selected. A disabled item can be highlighted too, and counts as none.
             foreach (ToolStripMenuItem item in contextMenuStrip.Items)
             {
-                if (item.Selected)
+                if (item.Selected && item.Enabled)
                 {
                     menuName = item.Name;
                     break;
                 }
+            }
+            // A click that hits no enabled item does nothing.
+            if (menuName.Length == 0)
+            {
+                return;
             }
             //判断sourceControl
             Control control = contextMenuStrip.SourceControl;
@@ -673,8 +682,8 @@ namespace MiniReptile
                         if (rule.IndexOf("属性") > -1)
                         {
                             ruleType_ = 3;
-                            int dkh = rule.IndexOf("(");
-                            int dkh2 = rule.IndexOf(")");
+                            int dkh = rule.IndexOf("(", xpathSyntax_.Length);
+                            int dkh2 = rule.IndexOf(")", dkh);
                             ruleTypeAttributeName_ = rule.Substring(dkh + 1, dkh2 - dkh - 1);
                         }
 
@@ -706,27 +715,24 @@ namespace MiniReptile
                             ruleType == 2 ? "HTML" : ruleType == 3 ? "属性(" + ruleTypeAttributeName + ")的值" : ruleType == 1 ? "文本" : ""
                             );
 
-                        if (isAdd)
+                        bool reputItem = false;
+                        foreach (ListViewItem items in listView_rules.Items)
                         {
-                            bool reputItem = false;
-                            foreach (ListViewItem items in listView_rules.Items)
+                            // Rule names become DataTable columns, so they are kept unique
+                            // ignoring case. An edited rule may keep its own name.
+                            if ((isAdd || items.Index != selectedIndex) && items.Text.ToLower().Equals(name.ToLower()))
                             {
-                                // Rule names become DataTable columns, so they are kept unique
-                                // ignoring case.
-                                if (items.Text.ToLower().Equals(name.ToLower()))
-                                {
-                                    reputItem = true;
-                                    break;
-                                }
+                                reputItem = true;
+                                break;
                             }
-                            if (reputItem)
-                            {
-                                MessageBox.Show("'" + name + "'已经存在", "警告");
-                            }
-                            else
-                            {
-                                listView_rules.Items.Add(listViewItem);
-                            }
+                        }
+                        if (reputItem)
+                        {
+                            MessageBox.Show("'" + name + "'已经存在", "警告");
+                        }
+                        else if (isAdd)
+                        {
+                            listView_rules.Items.Add(listViewItem);
                         }
                         else
                         {

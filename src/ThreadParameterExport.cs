@@ -9,5 +9,7 @@ namespace MiniReptile
     {
         public string path;
         public DataTable dataTable;
+        //导出成功后为true，只有这时才打开导出文件
+        public bool exported;
     }
 }

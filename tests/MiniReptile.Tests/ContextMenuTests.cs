@@ -11,13 +11,13 @@ namespace MiniReptile.Tests
     public class ContextMenuTests
     {
         /// <summary>Opens the context menu on a list, as a right-click does, and clicks one of its items.</summary>
-        static void Menu(MainForm form, Control list, string item)
+        static void Menu(MainForm form, Control list, string item, bool enabled = true)
         {
             ContextMenuStrip strip = Ui.Field<ContextMenuStrip>(form, "contextMenuStrip");
             Point at = list.PointToScreen(new Point(5, 5));
             Message contextMenu = Message.Create(list.Handle, 0x007B, list.Handle, (IntPtr)((at.Y << 16) | at.X));
             typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { contextMenu });
-            Assert.True(strip.Items[item].Enabled);
+            Assert.Equal(enabled, strip.Items[item].Enabled);
             strip.Items[item].Select();
             Ui.RaiseClick(strip);
             strip.Close();
@@ -72,6 +72,11 @@ namespace MiniReptile.Tests
                 urls.SelectedIndex = 0;
                 Menu(form, urls, "toolStripMenuItemDelete");
                 Assert.Equal(new[] { "http://127.0.0.1/c.html" }, urls.Items.Cast<string>());
+
+                // A click on a disabled item, with nothing selected, does nothing.
+                urls.ClearSelected();
+                Menu(form, urls, "toolStripMenuItemEdit", false);
+                Assert.Equal(new[] { "http://127.0.0.1/c.html" }, urls.Items.Cast<string>());
             }
         }
 
@@ -81,11 +86,11 @@ namespace MiniReptile.Tests
             using (MainForm form = Ui.Open())
             {
                 ListView rules = Ui.Find<ListView>(form, "listView_rules");
-                Ui.Answer(Fill("//a", "Link", "radioButton_attribute", "href"));
+                Ui.Answer(Fill("//a[last()]", "Link", "radioButton_attribute", "href"));
                 Menu(form, rules, "toolStripMenuItemAdd");
                 Assert.Equal(4, rules.Items.Count);
                 Assert.Equal("Link", rules.Items[3].Text);
-                Assert.Equal("//a:节点的属性(href)的值", rules.Items[3].ToolTipText);
+                Assert.Equal("//a[last()]:节点的属性(href)的值", rules.Items[3].ToolTipText);
 
                 string warning = null;
                 Ui.Answer(Fill("//p", "_url", "radioButton_text"), Read(text => warning = text));
@@ -108,6 +113,15 @@ namespace MiniReptile.Tests
                 Assert.Equal(new[] { "关键字", "/html/head/meta[@name='keywords']", "content" }, shown);
                 Assert.Equal("关键词", rules.Items[1].Text);
                 Assert.Equal("//meta[@name='keywords']:节点的HTML", rules.Items[1].ToolTipText);
+
+                // Editing takes the attribute from after the XPath's own parentheses, and refuses another rule's name.
+                rules.Items[3].Selected = true;
+                string attribute = null;
+                Ui.Answer(dialog => { attribute = Ui.Find<TextBox>(dialog, "textBox_attributeName").Text; Fill("//a", "描述", "radioButton_text")(dialog); }, Read(text => warning = text));
+                Menu(form, rules, "toolStripMenuItemEdit");
+                Assert.Equal("href", attribute);
+                Assert.Equal("'描述'已经存在", warning);
+                Assert.Equal("Link", rules.Items[3].Text);
 
                 rules.Items[0].Selected = true;
                 Menu(form, rules, "toolStripMenuItemDelete");

@@ -94,8 +94,27 @@ namespace MiniReptile.Tests
             }
         }
 
+        [Fact]
+        public void ParallelWorkersKeepEveryRowAndLogLine()
+        {
+            using (Site site = new Site(Pages))
+            using (MainForm form = Ui.Open())
+            {
+                // A hundred URLs give ten workers that share the one table and the one log.
+                string[] urls = Enumerable.Range(1, 100).Select(i => site.Root + "a.html?" + i).OrderBy(u => u).ToArray();
+                List<Dictionary<string, string>> rows = ReadExcel(Crawl(form, urls));
+                Assert.Equal(urls, rows.Select(r => r["_URL"]).OrderBy(u => u));
+                Assert.All(rows, r => Assert.Equal("页面A", r["标题"]));
+                string[] log;
+                using (StreamReader reader = new StreamReader(new FileStream(Ui.Field<string>(form, "logFilePath"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    log = reader.ReadToEnd().Split('\n');
+                }
+                Assert.Equal(urls, log.Where(l => l.Contains(":处理完成,")).Select(l => l.Substring(0, l.IndexOf(":处理完成,"))).OrderBy(u => u));
+            }
+        }
+
         [Theory]
-        [InlineData("//meta[@name='keywords']:节点的属性(href)的值")] // the node lacks the attribute
         [InlineData("/html/head/title")] // no ':' before the node's part
         public void FaultyRuleLeavesItsErrorInMessage(string rule)
         {
@@ -107,6 +126,38 @@ namespace MiniReptile.Tests
                 Assert.Equal("页面A", row["标题"]);
                 Assert.Equal("", row["坏规则"]);
                 Assert.NotEqual("", row["_MESSAGE"]);
+            }
+        }
+
+        [Fact]
+        public void AttributeRulesTakeTheNamedAttribute()
+        {
+            using (Site site = new Site(Pages))
+            using (MainForm form = Ui.Open())
+            {
+                // A node without the attribute gives an empty value and the rules after it still run;
+                // the attribute's parentheses are the ones after the XPath's own.
+                SetRules(form, "无属性", "//meta[@name='keywords']:节点的属性(href)的值", "关键字", "//meta[contains(@name,'key')]:节点的属性(content)的值");
+                Dictionary<string, string> row = ReadExcel(Crawl(form, site.Root + "a.html")).Single();
+                Assert.Equal(new[] { "", "", "ka" }, new[] { row["_MESSAGE"], row["无属性"], row["关键字"] });
+            }
+        }
+
+        [Fact]
+        public void FailedExportIsShownAndNotOpened()
+        {
+            // A cell holds at most 32767 characters, so this page's export fails.
+            using (Site site = new Site(new Dictionary<string, string> { ["long.html"] = "<p>" + new string('x', 40000) + "</p>" }))
+            using (MainForm form = Ui.Open())
+            {
+                SetRules(form, "段落", "//p:节点的文本");
+                Ui.Find<CheckBox>(form, "checkBox_autoOpenExportFile").Checked = true;
+                string message = null;
+                Ui.Answer(box => { message = Ui.MessageText(box); box.Close(); });
+                string folder = Start(form, site.Root + "long.html");
+                Ui.WaitFor(() => Ui.Find<Button>(form, "button_start").Enabled);
+                Assert.StartsWith("导出文件异常", message);
+                Assert.Empty(Directory.GetFiles(folder));
             }
         }
 

@@ -20,6 +20,11 @@ namespace MiniReptile.Tests
                 Ui.Call(form, "textBox_end_Leave", url, EventArgs.Empty);
                 Assert.Equal(new[] { "http://127.0.0.1/3.html", "http://127.0.0.1/4.html", "http://127.0.0.1/5.html" }, urls.Items.Cast<string>());
 
+                // A number too big for an int, which digits alone can reach, leaves the list empty.
+                Ui.Find<TextBox>(form, "textBox_start").Text = "99999999999";
+                Ui.Call(form, "textBox_start_Leave", url, EventArgs.Empty);
+                Assert.Empty(urls.Items);
+
                 // Without "(*)" the URL is the single entry, whatever the range.
                 url.Text = "http://127.0.0.1/index.html";
                 Ui.Call(form, "TextBox_url_Leave", url, EventArgs.Empty);
