@@ -61,7 +61,7 @@ namespace MiniReptile
             catch (Exception e)
             {
 
-                // On failure logStreamWriter stays null and WirteLog writes nothing.
+                // On failure logStreamWriter stays null and WriteLog writes nothing.
                 MessageBox.Show("请以管理员身份运行此程序!\n" + e.Message);
             }
         }
@@ -219,7 +219,7 @@ namespace MiniReptile
                 //E: 分配线程任务，创建导出文件对象
                 //方法说明sum/maxThreads+(sum%maxThreads>0?1:0)
                 int countPerThread = listBoxA.Count / MAX_THREADS + (listBoxA.Count % MAX_THREADS > 0 ? 1 : 0);
-                WirteLog("每线程处理:" + countPerThread + "个URL");
+                WriteLog("每线程处理:" + countPerThread + "个URL");
 
                 List<string> urls = new List<string>();
 
@@ -354,7 +354,7 @@ namespace MiniReptile
 
                 try
                 {
-                    WirteLog(url + ":开始处理");
+                    WriteLog(url + ":开始处理");
                     string newurl = url;
                     if (!newurl.StartsWith("http://", StringComparison.CurrentCultureIgnoreCase) && !newurl.StartsWith("https://", StringComparison.CurrentCultureIgnoreCase))
                     {
@@ -447,7 +447,7 @@ namespace MiniReptile
                         }
                     }
 
-                    WirteLog(url + ":处理完成");
+                    WriteLog(url + ":处理完成");
                 }
                 catch (Exception e0)
                 {
@@ -457,13 +457,13 @@ namespace MiniReptile
                     {
                         newRow[COLUMNNAME_MESSAGE] = e0.Message;
                     }
-                    WirteLog(url + ":" + e0.Message);
+                    WriteLog(url + ":" + e0.Message);
                 }
 
             }
         }
 
-        private void WirteLog(object log)
+        private void WriteLog(object log)
         {
             if (logStreamWriter != null)
             {
@@ -533,7 +533,7 @@ namespace MiniReptile
             }
             catch (Exception ex)
             {
-                WirteLog("导出文件异常:" + ex.Message);
+                WriteLog("导出文件异常:" + ex.Message);
                 MessageBox.Show("导出文件异常:" + ex.Message, "错误");
             }
         }
