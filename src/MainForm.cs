@@ -184,10 +184,10 @@ namespace MiniReptile
 
             //A 先判断必要的参数
             string savepath = textBox_savePath.Text;//导出路径
-            ListBox.ObjectCollection listBoxA = listBox_urls.Items;//url链接
+            ListBox.ObjectCollection urlItems = listBox_urls.Items;//url链接
 
             //B 主要信息输入捕获
-            if (savepath.Length > 0 && listBoxA.Count > 0)
+            if (savepath.Length > 0 && urlItems.Count > 0)
             {
                 //C 初始化导出文件
                 string currenttime = DateTime.Now.ToString("yyyyMMdd_HHmmss");
@@ -218,18 +218,18 @@ namespace MiniReptile
 
                 //E: 分配线程任务，创建导出文件对象
                 //方法说明sum/maxThreads+(sum%maxThreads>0?1:0)
-                int countPerThread = listBoxA.Count / MAX_THREADS + (listBoxA.Count % MAX_THREADS > 0 ? 1 : 0);
+                int countPerThread = urlItems.Count / MAX_THREADS + (urlItems.Count % MAX_THREADS > 0 ? 1 : 0);
                 WriteLog("每线程处理:" + countPerThread + "个URL");
 
                 List<string> urls = new List<string>();
 
-                for (int i = 1; i <= listBoxA.Count; i++)
+                for (int i = 1; i <= urlItems.Count; i++)
                 {
-                    string s = listBoxA[i - 1].ToString();
+                    string s = urlItems[i - 1].ToString();
                     urls.Add(s); //添加到url列表
                     // i counts from 1, so a batch closes on every multiple of countPerThread. The
                     // second test flushes a short last batch.
-                    if (i % countPerThread == 0 || i == listBoxA.Count)//是否到一个分组的最后一个元素或者设置数字的整数倍
+                    if (i % countPerThread == 0 || i == urlItems.Count)//是否到一个分组的最后一个元素或者设置数字的整数倍
                     {
                         ThreadParameterGetTable threadParameterGetTable = new ThreadParameterGetTable
                         {
@@ -248,7 +248,7 @@ namespace MiniReptile
                 }
                 Thread thread_progress = new Thread(new ThreadStart(delegate
                 {
-                    Thread state_thread = null;
+                    Thread thread_export = null;
                     int all;//线程数
                     int running;//活动线程数
                     do
@@ -282,8 +282,8 @@ namespace MiniReptile
 
                     // Export runs on its own thread, and this thread polls it every 500 ms before
                     // reporting completion.
-                    state_thread = new Thread(ExportToFile);
-                    state_thread.Start(threadParameterExport);
+                    thread_export = new Thread(ExportToFile);
+                    thread_export.Start(threadParameterExport);
                     m_SyncContext.Post(delegate 
                     {
                         toolStripStatusLabel.Text = "正在导出";
@@ -292,7 +292,7 @@ namespace MiniReptile
                     do
                     {
                         Thread.Sleep(500);
-                    } while (state_thread != null && state_thread.IsAlive);//等待任务完成
+                    } while (thread_export != null && thread_export.IsAlive);//等待任务完成
 
                     m_SyncContext.Post(delegate 
                     {
