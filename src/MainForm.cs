@@ -26,7 +26,7 @@ namespace MiniReptile
         private StreamWriter logStreamWriter;
         private string logFilePath;//日志的输出路径
         //主线程之下所有的线程结果
-        private List<Thread> listThread = new List<System.Threading.Thread>();
+        private List<Thread> listThread = new List<Thread>();
         //dataTable的列名'url'成功和失败列名'message'
         public string COLUMNNAME_URL = "_URL";
         /// <summary>
@@ -66,7 +66,7 @@ namespace MiniReptile
             }
         }
 
-        // <summary>
+        /// <summary>
         /// 选择保存的目录
         /// </summary>
         /// <param name="sender"></param>
@@ -142,13 +142,10 @@ namespace MiniReptile
                             min = nEnd;
                         }
 
-                        string newurl = "";
                         for (int i = min; i <= max; i++)
                         {
                             // Every "(*)" is replaced: "a/(*).html" with i = 2 gives "a/2.html".
-                            newurl = url.Replace(URL_PATTERN, i.ToString());
-                            listBox_urls.Items.Add(newurl);
-                            newurl = "";
+                            listBox_urls.Items.Add(url.Replace(URL_PATTERN, i.ToString()));
                         }
                     }
                 }
@@ -265,10 +262,8 @@ namespace MiniReptile
                         //设置进度条
                         m_SyncContext.Post(delegate (object s)
                         {
-                            // s arrives as the string made below, so it is parsed back to an int
-                            // on the UI thread.
-                            toolStripProgressBar.Value = Convert.ToInt32(s);
-                        }, Convert.ToString((running * 100 / all)));
+                            toolStripProgressBar.Value = (int)s;
+                        }, running * 100 / all);
 
 
                     } while (running != 0); //没有线程时结束
@@ -419,7 +414,6 @@ namespace MiniReptile
                             foreach (HtmlAgilityPack.HtmlNode node in htmlNodes)
                             {
                                 string value = node.InnerText;
-                                string nodeName = node.Name;
                                 if (ruleType == 2)//html
                                 {
                                     value = node.InnerHtml;
